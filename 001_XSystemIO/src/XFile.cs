@@ -38,7 +38,7 @@ namespace XSystem.IO
                 ps.Read(bt1, 0, bufferSize);
                 pd.Write(bt1, 0, bufferSize);
                 if (bworker != null)
-                    bworker.ReportProgress(XMath.GetPercentage(pd.Length, psl));
+                    bworker.ReportProgress(XGXTCrocodile.Vault.GetPercentage(pd.Length, psl));
             }
 
             int rdc = (int)(psl - ps.Position);

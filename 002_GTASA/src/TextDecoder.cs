@@ -1,6 +1,6 @@
 using System;
 
-internal class TextDecoder
+internal partial class TextDecoder
 {
     internal static void IgnoreFlag(bool l)
     {

@@ -1,3 +1,5 @@
+using TextCodec = TextDecoder;
+
 namespace IMGManager
 {
     partial class AssociatedProgramsDialog

@@ -6,11 +6,7 @@ using System.Windows.Forms;
 using XSystem;
 using XSystem.Drawing;
 using XSystem.IO;
-using XSystem.Security;
-using XSystem.Collections.Specialized;
 using XModdingUtils;
-using XSystem.API.Windows;
-using XSystem.API.Windows.ObjectARX;
 using XSystem.Core;
 using XArchiveMonster;
 using IMGManager.Properties;
@@ -18,7 +14,6 @@ using XSystem.Globalization;
 using XSystem.WinControls.ListViews;
 using XSystem.Skin;
 using XSystem.Text;
-using XSystem.Collections;
 
 namespace IMGManager
 {

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using XSystem.Core;
+using TextCodec = TextDecoder;
 
 namespace IMGManager {
     public class ImportOptions : Form {

@@ -1,6 +1,6 @@
 using System;
 
-internal class TextDecoder
+internal partial class TextDecoder
 {
     //Decode string Function
     internal static string DecodeBase64String(string toDecode)
