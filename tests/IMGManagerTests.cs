@@ -9,16 +9,15 @@ namespace IMGManager.Tests
     public class IMGManagerTests : ArchiveTests
     {
         /// <summary>
-        /// Shows the import dialog, lets the test pick its options, and presses OK.
+        /// Shows the import dialog, picks where to import to (each given index in turn), and presses OK.
         /// </summary>
-        private static void Import(ImportOptions dialog, int importTo = 0, int option = -1)
+        private static void Import(ImportOptions dialog, params int[] importTo)
         {
             dialog.Show();
             List<RadioListBox> lists = new List<RadioListBox>();
             FindRadioLists(dialog, lists);
-            lists[0].SelectedIndex = importTo;
-            if (option >= 0)
-                lists[1].SelectedIndex = option;
+            foreach (int index in importTo)
+                lists[0].SelectedIndex = index;
             ((Button)dialog.AcceptButton).PerformClick();
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
             dialog.Dispose();
@@ -57,7 +56,8 @@ namespace IMGManager.Tests
             string b = Archive("b.img", "bike.dff", "bike");
             Main main = new Main(a, b);
 
-            Import(new ImportOptions(new List<string> { WriteFile("car.dff", "new car"), WriteFile("bike.dff", "new bike"), WriteFile("boat.dff", "boat") }), 1, 0);
+            // Replace only, the first option, stays picked when the user comes back to it.
+            Import(new ImportOptions(new List<string> { WriteFile("car.dff", "new car"), WriteFile("bike.dff", "new bike"), WriteFile("boat.dff", "boat") }), 1, 0, 1);
 
             Assert.Equal("new car", Read(a, "car.dff"));
             Assert.Equal("new bike", Read(b, "bike.dff"));

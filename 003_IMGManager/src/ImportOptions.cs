@@ -266,7 +266,7 @@ namespace IMGManager {
 			if (optionsEnabled) {
 				XSystem.XItemI xItem = (XSystem.XItemI)this.options_rlb.SelectedItem;
 				SelectedOption = xItem.Value;
-				lastSelectedOptionIndexes[SelectedImportOption] = SelectedOption;
+				lastSelectedOptionIndexes[SelectedImportOption] = this.options_rlb.SelectedIndex;
 				UpdateEverything();
             }
         }
