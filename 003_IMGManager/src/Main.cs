@@ -90,7 +90,7 @@ namespace IMGManager
             get { return tabs.SelectedTab == null ? null : (IMGManagerFile)tabs.SelectedTab.Tag; }
         }
 
-        public void OpenArchives(string[] paths)
+        private void OpenArchives(string[] paths)
         {
             if (paths == null)
                 return;
@@ -127,7 +127,7 @@ namespace IMGManager
             UpdateMenus();
         }
 
-        public void CloseCurrent()
+        private void CloseCurrent()
         {
             TabPage page = tabs.SelectedTab;
             if (page == null)

@@ -154,7 +154,7 @@ namespace XSystem.WinControls.ListViews
             {
                 string header = groupColumn.GroupKeyToTitleConverter == null ? (group.Key ?? string.Empty).ToString() : groupColumn.GroupKeyToTitleConverter(group.Key);
                 if (groupColumn.GroupFormatter != null)
-                    groupColumn.GroupFormatter(group, new GroupingParameters(this));
+                    groupColumn.GroupFormatter(group, new GroupingParameters());
                 if (!string.IsNullOrEmpty(group.Subtitle))
                     header += " - " + group.Subtitle;
                 if (ShowItemCountOnGroups)

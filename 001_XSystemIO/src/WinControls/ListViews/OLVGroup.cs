@@ -35,11 +35,5 @@ namespace XSystem.WinControls.ListViews
     /// </summary>
     public class GroupingParameters
     {
-        public GroupingParameters(FastObjectListView listView)
-        {
-            ListView = listView;
-        }
-
-        public FastObjectListView ListView { get; private set; }
     }
 }
