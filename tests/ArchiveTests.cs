@@ -6,20 +6,8 @@ using Xunit;
 
 namespace IMGManager.Tests
 {
-    public class ArchiveTests : IDisposable
+    public class ArchiveTests : TempFolderTests
     {
-        internal readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-
-        public ArchiveTests()
-        {
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
-        }
-
         /// <summary>
         /// Writes a version 2 archive of the given entries (name, then text), one sector each.
         /// </summary>
@@ -44,13 +32,6 @@ namespace IMGManager.Tests
                     w.Write(Encoding.ASCII.GetBytes(entries[2 * i + 1].PadRight(2048, '\0')));
                 }
             }
-            return path;
-        }
-
-        internal string WriteFile(string name, string text)
-        {
-            string path = Path.Combine(dir, name);
-            File.WriteAllText(path, text);
             return path;
         }
 

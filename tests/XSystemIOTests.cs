@@ -11,20 +11,8 @@ using Xunit;
 
 namespace IMGManager.Tests
 {
-    public class XSystemIOTests : IDisposable
+    public class XSystemIOTests : TempFolderTests
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-
-        public XSystemIOTests()
-        {
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
-        }
-
         [Fact]
         public void GetIOExistence_TellsFileDirectoryAndMissing()
         {
