@@ -119,7 +119,6 @@ namespace XSystem.WinControls.ListViews
             OLVGroups.Clear();
 
             OLVColumn groupColumn = Columns.Count > 0 ? Columns[0] as OLVColumn : null;
-            Dictionary<OLVGroup, ListViewGroup> groups = new Dictionary<OLVGroup, ListViewGroup>();
             List<OLVListItem> items = new List<OLVListItem>();
             for (int i = 0; i < _objects.Count; i++)
             {
