@@ -57,7 +57,7 @@ namespace IMGManager.Tests
         }
 
         [Fact]
-        public void Copy_ReportsProgressUpTo100_AndRefusesAnExistingDestination()
+        public void Copy_ReadsASourceHeldOpen_ReportsProgressUpTo100_AndRefusesAnExistingDestination()
         {
             string source = Path.Combine(dir, "source.bin");
             string dest = Path.Combine(dir, "sub", "dest.bin");
@@ -68,7 +68,9 @@ namespace IMGManager.Tests
             BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
             worker.ProgressChanged += (s, e) => progress.Add(e.ProgressPercentage);
 
-            XFile.Copy(source, dest, false, worker);
+            // The source may be held open for reading by another handle.
+            using (File.OpenRead(source))
+                XFile.Copy(source, dest, false, worker);
 
             Assert.Equal(data, File.ReadAllBytes(dest));
             Assert.Equal(new[] { 40, 81, 100 }, progress);

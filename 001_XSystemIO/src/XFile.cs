@@ -23,7 +23,7 @@ namespace XSystem.IO
             if (!string.IsNullOrEmpty(destDir) && !Directory.Exists(destDir))
                 Directory.CreateDirectory(destDir);
 
-            FileStream ps = new FileStream(sourcePath, FileMode.Open);
+            FileStream ps = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
             FileStream pd = new FileStream(destPath, FileMode.Create);
             long psl = new FileInfo(sourcePath).Length;
             if (psl < bufferSize && psl > 0)
