@@ -6,7 +6,7 @@ using Xunit;
 
 namespace IMGManager.Tests
 {
-    public class IMGManagerTests : ArchiveTests
+    public class IMGManagerTests : TempFolderTests
     {
         /// <summary>
         /// Shows the import dialog, picks where to import to (each given index in turn), and presses OK.
