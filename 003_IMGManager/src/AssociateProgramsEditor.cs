@@ -29,8 +29,8 @@ namespace IMGManager
             AddRow(0, "Extension", extension_TB);
             AddRow(1, "Program", programPath_TB);
             AddRow(2, "Arguments", argument_TB);
-            programPath_TB.Width -= 35;
-            Button browse_BTN = new Button { Text = "...", Location = new Point(programPath_TB.Right + 5, programPath_TB.Top), Size = new Size(30, programPath_TB.Height) };
+            programPath_TB.Width -= 45;
+            Button browse_BTN = new Button { Text = "...", Location = new Point(programPath_TB.Right + 5, programPath_TB.Top - 1), Width = 40 };
             browse_BTN.Click += browse_BTN_Click;
             Button ok_BTN = new Button { Text = "OK", Location = new Point(175, 100) };
             ok_BTN.Click += ok_BTN_Click;
