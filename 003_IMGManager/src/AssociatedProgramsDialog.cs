@@ -77,7 +77,7 @@ namespace IMGManager
 
         private void add_BTN_Click(object sender, EventArgs e)
         {
-            AssociateProgramsEditor form = new AssociateProgramsEditor(null);
+            using AssociateProgramsEditor form = new AssociateProgramsEditor(null);
             Control ctrl = (Control)sender;
             var pos = ctrl.GetScreenPos();
             pos.Y = pos.Y + ctrl.Height;
@@ -94,7 +94,7 @@ namespace IMGManager
             if (currentItem == null)
                 return;
 
-            AssociateProgramsEditor form = new AssociateProgramsEditor((AssociatedProgramInfo)currentItem.RowObject);
+            using AssociateProgramsEditor form = new AssociateProgramsEditor((AssociatedProgramInfo)currentItem.RowObject);
             var pos = ((ListViewItem)currentItem).GetScreenPos();
             pos.Y = pos.Y + currentItem.Bounds.Height;
             form.SetLocation(pos);
