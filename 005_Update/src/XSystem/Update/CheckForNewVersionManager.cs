@@ -194,9 +194,12 @@ namespace XSystem.Update
             }finally
             {
                 OnEnd(EventArgs.Empty);
-                ObjectXMLSerializer<Checker.CheckForNewVersionInfo>.Save(Info, CacheFilePath);
-                Settings.Default.LastCheckedForNewVersionDate = DateTime.Now;
-                Settings.Default.Save();
+                if (e.Error == null && Info != null)
+                {
+                    ObjectXMLSerializer<Checker.CheckForNewVersionInfo>.Save(Info, CacheFilePath);
+                    Settings.Default.LastCheckedForNewVersionDate = DateTime.Now;
+                    Settings.Default.Save();
+                }
             }
         }
 
@@ -213,7 +216,7 @@ namespace XSystem.Update
             {
                 try
                 {
-                    DeveloperMessageDialog dialog = new DeveloperMessageDialog();
+                    using DeveloperMessageDialog dialog = new DeveloperMessageDialog();
                     dialog.DisplayHtml(Info.CurrentDeveloperMessage, Info.CurrentDeveloperMessagePriority);
                     dialog.ShowDialog();
                 }
