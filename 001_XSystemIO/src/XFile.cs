@@ -23,8 +23,8 @@ namespace XSystem.IO
             if (!string.IsNullOrEmpty(destDir) && !Directory.Exists(destDir))
                 Directory.CreateDirectory(destDir);
 
-            FileStream ps = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
-            FileStream pd = new FileStream(destPath, FileMode.Create);
+            using FileStream ps = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
+            using FileStream pd = new FileStream(destPath, FileMode.Create);
             long psl = new FileInfo(sourcePath).Length;
             if (psl < bufferSize && psl > 0)
                 bufferSize = (int)psl;
@@ -101,7 +101,7 @@ namespace XSystem.IO
         public static string GetMD5Value(string filePath)
         {
             MD5CryptoServiceProvider md5Serv = new MD5CryptoServiceProvider();
-            FileStream file = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read, 8192);
+            using FileStream file = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read, 8192);
             md5Serv.ComputeHash(file);
             file.Close();
 
@@ -118,7 +118,7 @@ namespace XSystem.IO
         public static string GetSHA1Value(string filePath)
         {
             SHA1CryptoServiceProvider md5Serv = new SHA1CryptoServiceProvider();
-            FileStream file = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read, 8192);
+            using FileStream file = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read, 8192);
             md5Serv.ComputeHash(file);
             file.Close();
 
