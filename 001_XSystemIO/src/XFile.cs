@@ -23,38 +23,38 @@ namespace XSystem.IO
             if (!string.IsNullOrEmpty(destDir) && !Directory.Exists(destDir))
                 Directory.CreateDirectory(destDir);
 
-            using FileStream ps = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
-            using FileStream pd = new FileStream(destPath, FileMode.Create);
-            long psl = new FileInfo(sourcePath).Length;
-            if (psl < bufferSize && psl > 0)
-                bufferSize = (int)psl;
+            using FileStream source = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
+            using FileStream dest = new FileStream(destPath, FileMode.Create);
+            long sourceLength = new FileInfo(sourcePath).Length;
+            if (sourceLength < bufferSize && sourceLength > 0)
+                bufferSize = (int)sourceLength;
 
-            long cpc = psl / bufferSize;
+            long chunkCount = sourceLength / bufferSize;
 
-            for (int i = 0; i < cpc; i++)
+            for (int i = 0; i < chunkCount; i++)
             {
-                byte[] bt1 = new byte[bufferSize];
+                byte[] chunk = new byte[bufferSize];
 
-                ps.Read(bt1, 0, bufferSize);
-                pd.Write(bt1, 0, bufferSize);
+                source.Read(chunk, 0, bufferSize);
+                dest.Write(chunk, 0, bufferSize);
                 if (bworker != null)
-                    bworker.ReportProgress(XGXTCrocodile.Vault.GetPercentage(pd.Length, psl));
+                    bworker.ReportProgress(XGXTCrocodile.Vault.GetPercentage(dest.Length, sourceLength));
             }
 
-            int rdc = (int)(psl - ps.Position);
+            int restCount = (int)(sourceLength - source.Position);
 
-            if (rdc > 0)
+            if (restCount > 0)
             {
-                byte[] bt2 = new byte[rdc];
-                ps.Read(bt2, 0, rdc);
-                pd.Write(bt2, 0, rdc);
+                byte[] rest = new byte[restCount];
+                source.Read(rest, 0, restCount);
+                dest.Write(rest, 0, restCount);
             }
 
             if (bworker != null)
                 bworker.ReportProgress(100);
-            ps.Close();
-            pd.Flush();
-            pd.Close();
+            source.Close();
+            dest.Flush();
+            dest.Close();
         }
 
         public static void Copy(string sourcePath, string destPath, bool overwrite, BackgroundWorker bworker)
@@ -105,9 +105,8 @@ namespace XSystem.IO
             md5Serv.ComputeHash(file);
             file.Close();
 
-            byte[] bs = md5Serv.Hash;
             StringBuilder sb = new StringBuilder();
-            foreach (byte b in bs)
+            foreach (byte b in md5Serv.Hash)
             {
                 sb.Append(string.Format("{0:X2}", b));
             }
@@ -117,14 +116,13 @@ namespace XSystem.IO
 
         public static string GetSHA1Value(string filePath)
         {
-            SHA1CryptoServiceProvider md5Serv = new SHA1CryptoServiceProvider();
+            SHA1CryptoServiceProvider sha1Serv = new SHA1CryptoServiceProvider();
             using FileStream file = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read, 8192);
-            md5Serv.ComputeHash(file);
+            sha1Serv.ComputeHash(file);
             file.Close();
 
-            byte[] bs = md5Serv.Hash;
             StringBuilder sb = new StringBuilder();
-            foreach (byte b in bs)
+            foreach (byte b in sha1Serv.Hash)
             {
                 sb.Append(string.Format("{0:X2}", b));
             }
@@ -134,8 +132,7 @@ namespace XSystem.IO
 
         public static long GetFileSize(string path)
         {
-            FileInfo fi = new FileInfo(path);
-            return fi.Length;
+            return new FileInfo(path).Length;
         }
 
         public static string GetSizeDetails(ulong size)
