@@ -138,32 +138,32 @@ namespace XModdingUtils.GTASA
                 for (int i = 0; i < 236; ++i)
                 {
                     byte[] data = str.ReadBytes(12);
-                    byte k2 = data[0];
-                    byte k1 = data[1];
-                    byte ks = data[4];
-                    byte kids = data[8];
-                    if (kids == 0)
+                    byte keyCode = data[0];
+                    byte keyGroup = data[1];
+                    byte slot = data[4];
+                    byte actionId = data[8];
+                    if (actionId == 0)
                         continue;
-                    if (ks == 0)
+                    if (slot == 0)
                         continue;
-                    Dictionary<byte, string> keysByte;
+                    Dictionary<byte, string> groupKeys;
                     string key;
-                    if (Keys.TryGetValue(k1, out keysByte) && keysByte.TryGetValue(k2, out key))
+                    if (Keys.TryGetValue(keyGroup, out groupKeys) && groupKeys.TryGetValue(keyCode, out key))
                     {
                         string[] keyMoves;
-                        if (footKeys.Contains(kids))
+                        if (footKeys.Contains(actionId))
                         {
-                            if (!ControllerSetup_FootKeys.TryGetValue((KeysInfo.FootKeys)kids, out keyMoves))
+                            if (!ControllerSetup_FootKeys.TryGetValue((KeysInfo.FootKeys)actionId, out keyMoves))
                                 keyMoves = new string[3];
-                            keyMoves[ks - 1] = key;
-                            ControllerSetup_FootKeys[(KeysInfo.FootKeys)kids] = keyMoves;
+                            keyMoves[slot - 1] = key;
+                            ControllerSetup_FootKeys[(KeysInfo.FootKeys)actionId] = keyMoves;
                         }
-                        if (vehicleKeys.Contains(kids))
+                        if (vehicleKeys.Contains(actionId))
                         {
-                            if (!ControllerSetup_VehicleKeys.TryGetValue((KeysInfo.VehicleKeys)kids, out keyMoves))
+                            if (!ControllerSetup_VehicleKeys.TryGetValue((KeysInfo.VehicleKeys)actionId, out keyMoves))
                                 keyMoves = new string[3];
-                            keyMoves[ks - 1] = key;
-                            ControllerSetup_VehicleKeys[(KeysInfo.VehicleKeys)kids] = keyMoves;
+                            keyMoves[slot - 1] = key;
+                            ControllerSetup_VehicleKeys[(KeysInfo.VehicleKeys)actionId] = keyMoves;
                         }
                     }
                 }
