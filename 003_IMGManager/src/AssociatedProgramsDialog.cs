@@ -95,7 +95,7 @@ namespace IMGManager
                 return;
 
             using AssociateProgramsEditor form = new AssociateProgramsEditor((AssociatedProgramInfo)currentItem.RowObject);
-            var pos = ((ListViewItem)currentItem).GetScreenPos();
+            var pos = currentItem.GetScreenPos();
             pos.Y = pos.Y + currentItem.Bounds.Height;
             form.SetLocation(pos);
             if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
