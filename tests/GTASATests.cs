@@ -7,11 +7,11 @@ namespace IMGManager.Tests
 {
     public class GTASATests
     {
-        private static void Record(byte[] file, int index, byte key1, byte key2, byte slot, byte action)
+        private static void Record(byte[] file, int index, byte keyGroup, byte keyCode, byte slot, byte action)
         {
             int at = 8 + index * 12;
-            file[at] = key2;
-            file[at + 1] = key1;
+            file[at] = keyCode;
+            file[at + 1] = keyGroup;
             file[at + 4] = slot;
             file[at + 8] = action;
         }
